@@ -42,7 +42,8 @@ namespace AP6_Galvotor_Marvin {
             NbGourde = 0;
             while (Tours) {
                 // Both flags are reset at the start of every menu pass, so the product check and
-                // the AP sub-loop run again for each new command.
+                // the AP sub-loop run again for each new command. The AP sub-loop also resets
+                // EncoreRéponse for each product it reads.
                 EncoreRéponse = false;
                 EncoreRéponse2 = true;
                 Console.WriteLine("Gestionnaire du BDE saisir votre choix :\nAjouter un produit en stock (AP) \nVendre un produit (VP)\nVisualiser le stock des produits (VSP)\nQuitter (Q)");
@@ -58,6 +59,7 @@ namespace AP6_Galvotor_Marvin {
                         // Product entry repeats until the user answers N to the question about
                         // entering more stock.
                         while (EncoreRéponse2) {
+                            EncoreRéponse = false;
                             Console.WriteLine("Quel est le produit que vous voulez ajouté ?\nSweat (S) \nmug (M) \npolo (P) \nGourde (G)");
                             ChoixProduitAAjouté = Console.ReadLine();
                             ChoixProduitAAjouté = ChoixProduitAAjouté.ToUpper();
@@ -96,7 +98,7 @@ namespace AP6_Galvotor_Marvin {
                                 // only while NbMug is 0.
                                 if (NbMug == 0) {//début if
                                     NbMug += QteVendu;
-                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de sweat sont de " + NbMug + " maintenant");
+                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de mug sont de " + NbMug + " maintenant");
                                 }
                                 else {
                                     Console.WriteLine("Vous ne pouvez pas entrer de stock vous en avez deja ne saisissez pas à nouveau se produit ");
@@ -109,7 +111,7 @@ namespace AP6_Galvotor_Marvin {
                                 // NbPolo.
                                 if (NbPolo == 0) {//début if
                                     NbPolo += QteVendu;
-                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de sweat sont de " + NbPolo + " maintenant");
+                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de polo sont de " + NbPolo + " maintenant");
                                 }
                                 else {
                                     Console.WriteLine("Vous ne pouvez pas entrer de stock vous en avez deja ne saisissez pas à nouveau se produit ");
@@ -122,7 +124,7 @@ namespace AP6_Galvotor_Marvin {
                                 // NbGourde.
                                 if (NbGourde == 0) {//début if
                                     NbGourde += QteVendu;
-                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de sweat sont de " + NbGourde + " maintenant");
+                                    Console.WriteLine("Votre saisie est de " + QteVendu + " et vos stocks de gourde sont de " + NbGourde + " maintenant");
                                 }
                                 else {
                                     Console.WriteLine("Vous ne pouvez pas entrer de stock vous en avez deja ne saisissez pas à nouveau se produit ");

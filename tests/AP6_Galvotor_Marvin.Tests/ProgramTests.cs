@@ -40,8 +40,12 @@ namespace AP6_Galvotor_Marvin.Tests {
 
         [Fact]
         public void StockEntryTakesSeveralProductsInOnePass() {
-            var (output, _) = Run("ap\ns\n20\no\nm\n5\nn\nxq\n");
+            var (output, _) = Run("ap\ns\n20\no\nz\nm\n5\nn\nxq\n");
             Assert.Contains("vos stocks de sweat sont de 20 maintenant", output);
+            // The wrong letter on the second product is asked again, not passed to the O/N question.
+            Assert.Equal(3, Count(output, "Quel est le produit que vous voulez ajouté ?"));
+            Assert.Equal(2, Count(output, "Voulez-vous saisir d'autre stock"));
+            Assert.Contains("Votre saisie est de 5 et vos stocks de mug sont de 5 maintenant", output);
             Assert.Contains("Voici vos stock maintenant : \r\nLes sweats : 20\r\nLes mugs : 5\r\n", output);
         }
 

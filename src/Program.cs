@@ -4,7 +4,7 @@
  * a menu and reads a case-insensitive choice. It then dispatches to stock entry (AP), a sale (VP)
  * or a stock display (VSP), waits for a key and clears the screen; Q ends the loop. Stock entry
  * only accepts a quantity for an item whose count is zero, and a sale only goes ahead when the
- * requested quantity does not exceed that count. All numbers are read with int.Parse, so text that
+ * requested quantity is from 0 to that count. All numbers are read with int.Parse, so text that
  * is not a whole number raises an exception that nothing here catches.
  */
 using System;
@@ -166,11 +166,11 @@ namespace AP6_Galvotor_Marvin {
                             if (Nbsweat > 0) {//début if
                                 Console.WriteLine("Quelle qantité voulez-vous vendre ? ");
                                 QteVendu = int.Parse(Console.ReadLine());
-                                // The requested quantity must not exceed the count. Stock is
+                                // The requested quantity must be from 0 to the count. Stock is
                                 // lowered before the price is asked, so the sale is already
                                 // recorded when the price is typed. Example: 10 in stock and 4
                                 // sold leaves 6; at a price of 15, the total is 4 × 15 = 60.
-                                if (QteVendu <= Nbsweat) {//début if
+                                if (QteVendu >= 0 && QteVendu <= Nbsweat) {//début if
                                     Nbsweat -= QteVendu;
                                     Console.WriteLine("Vous voulez définir quelle prix pour chaque unité vendu");
                                     PrixVente = int.Parse(Console.ReadLine());
@@ -189,11 +189,11 @@ namespace AP6_Galvotor_Marvin {
                         }
                         else if (ChoixProduitAAjouté == "M") {//début if
                             // Mug sales follow the same steps as sweatshirt sales: stock must be
-                            // above zero, and the quantity must not exceed NbMug.
+                            // above zero, and the quantity must be between 0 and NbMug.
                             if (NbMug > 0) {//début if
                                 Console.WriteLine("Quelle qantité voulez-vous vendre ? ");
                                 QteVendu = int.Parse(Console.ReadLine());
-                                if (QteVendu <= NbMug) {//début if
+                                if (QteVendu >= 0 && QteVendu <= NbMug) {//début if
                                     NbMug -= QteVendu;
                                     Console.WriteLine("Vous voulez définir quelle prix pour chaque unité vendu");
                                     PrixVente = int.Parse(Console.ReadLine());
@@ -213,7 +213,7 @@ namespace AP6_Galvotor_Marvin {
                             if (NbPolo > 0) {//début if
                                 Console.WriteLine("Quelle qantité voulez-vous vendre ? ");
                                 QteVendu = int.Parse(Console.ReadLine());
-                                if (QteVendu <= NbPolo) {//début if
+                                if (QteVendu >= 0 && QteVendu <= NbPolo) {//début if
                                     NbPolo -= QteVendu;
                                     Console.WriteLine("Vous voulez définir quelle prix pour chaque unité vendu");
                                     PrixVente = int.Parse(Console.ReadLine());
@@ -233,7 +233,7 @@ namespace AP6_Galvotor_Marvin {
                             if (NbGourde > 0) {//début if
                                 Console.WriteLine("Quelle qantité voulez-vous vendre ? ");
                                 QteVendu = int.Parse(Console.ReadLine());
-                                if (QteVendu <= NbGourde) {//début if
+                                if (QteVendu >= 0 && QteVendu <= NbGourde) {//début if
                                     NbGourde -= QteVendu;
                                     Console.WriteLine("Vous voulez définir quelle prix pour chaque unité vendu");
                                     PrixVente = int.Parse(Console.ReadLine());

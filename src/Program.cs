@@ -257,8 +257,6 @@ namespace AP6_Galvotor_Marvin {
                     // This pause runs after every AP, VP or VSP command. Tours can only become
                     // false in the Q branch, which never reaches this block.
                     if (Tours) {//début if
-                            //Indiquer qu’une pression sur une touche permet de revenir au menu principale.
-                            //Effacer l’écran à chaque retour au menu.
                         Console.WriteLine("\nAppuyez sur une touche pour revenir au menu...");
                         // ReadKey waits for a single key press. Clear then empties the console, so
                         // the next menu starts on a blank screen.
